@@ -1,6 +1,6 @@
 using System;
 using System.Reflection;
-using SelvatroToCivil3DIEPlugin;
+using SelvatroToCivil3DPlugin;
 using SelvatroCivil3DUtils;
 
 namespace PellaNex
