@@ -44,7 +44,7 @@ public class SessionTests
 	}
 
 	[Fact]
-	public void A_setting_changes_only_under_the_document_lock()
+	public void Distance_units_change_only_under_the_document_lock()
 	{
 		int session = CSelvatroCivil3DSessionWrapper.Session_Open( Site.File );
 		CSelvatroCivil3DSettingsWrapper.Settings_SetDistanceUnits( session, 5 );

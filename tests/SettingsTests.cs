@@ -12,16 +12,6 @@ public class SettingsTests
 	}
 
 	[Fact]
-	public void Distance_units_read_back_as_set()
-	{
-		int session = OpenLocked();
-		CSelvatroCivil3DSettingsWrapper.Settings_SetDistanceUnits( session, 4 );
-		CSelvatroCivil3DSettingsWrapper.Settings_GetDistanceUnits( session, out int units );
-		Assert.Equal( 4, units );
-		CSelvatroCivil3DSessionWrapper.Session_Close( session );
-	}
-
-	[Fact]
 	public void Angle_units_read_back_as_the_drawing_holds_them_and_as_set()
 	{
 		int session = OpenLocked();
