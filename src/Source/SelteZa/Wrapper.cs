@@ -14,10 +14,10 @@ namespace PellaNex
 				Autodesk.AutoCAD.Interop.AcadApplication civil3d_app = Services.GetAcadInstance();
 				if( civil3d_app != null )
 				{
-					object app = civil3d_app.GetInterfaceObject( prog_id );
-					if( app != null )
+					object plugin_object = civil3d_app.GetInterfaceObject( prog_id );
+					if( plugin_object != null )
 					{
-						PluginInterface civil3d_plugin = ( PluginInterface )app;
+						PluginInterface civil3d_plugin = ( PluginInterface )plugin_object;
 						return civil3d_plugin.GetType().InvokeMember( method_name, BindingFlags.InvokeMethod, null, civil3d_plugin, args );
 					}
 				}
